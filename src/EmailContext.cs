@@ -1,0 +1,45 @@
+using System;
+using System.Net;
+using System.Threading.Tasks;
+using Microsoft.WindowsAzure.MobileServices;
+using SendGrid;
+using SendGrid.Helpers.Mail;
+
+namespace ProEventsApp
+{
+    public static class EmailContext
+    {
+
+        public const string SendGridAPIKey = "YOUR_SENDGRID_API_KEY";
+
+        //! Update the below text if you want to send a different message body to the user.
+        public static async Task SendEmailNoticeAsync(string emailTo, EventsDB Event)
+        {
+            var client = new SendGridClient(SendGridAPIKey);
+            var plainTextContent = string.Format("You have an Event upcoming! \n" +
+                "Event Name: " + Event.EventName + "\n" +
+                "Location: " + Event.Location + "\n" +
+                "Date: " + Event.Date + " \n" +
+                "Time: " + Event.Time + "\n" +
+                "To find out more, please visit the app!");
+            var msg = new SendGridMessage()
+            {
+                From = new EmailAddress("do-not-reply@mailer.example", "ProEvents"),
+                Subject = "ProEvents Event Reminder",
+                PlainTextContent = plainTextContent,
+                HtmlContent = "<strong>" + WebUtility.HtmlEncode(plainTextContent).Replace("\n", "<br />") + "</strong>"
+            };
+            msg.AddTo(new EmailAddress(emailTo, "User"));
+
+            var response = await client.SendEmailAsync(msg);
+            string responseBodyFinal = response.Body.ToString();
+        }
+
+
+        /// <summary>
+        /// A separate client aimed at the same back end URL as CreateEventForm.Client.
+        /// </summary>
+        public static MobileServiceClient MobileService = new MobileServiceClient("https://events-backend.example");
+
+    }
+}
