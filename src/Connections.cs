@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Linq;
 
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;

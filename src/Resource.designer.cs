@@ -13,16 +13,6 @@ namespace ProEventsApp {
 		}
 		
 		public static void UpdateIdValues() {
-			global::Xamarin.Auth._MobileServices.Resource.Animation.slide_in_right = global::ProEventsApp.Resource.Animation.slide_in_right;
-			global::Xamarin.Auth._MobileServices.Resource.Animation.slide_out_left = global::ProEventsApp.Resource.Animation.slide_out_left;
-			global::Xamarin.Auth._MobileServices.Resource.Drawable.ic_arrow_back = global::ProEventsApp.Resource.Drawable.ic_arrow_back;
-			global::Xamarin.Auth._MobileServices.Resource.Id.webview = global::ProEventsApp.Resource.Id.webview;
-			global::Xamarin.Auth._MobileServices.Resource.Layout.activity_webview = global::ProEventsApp.Resource.Layout.activity_webview;
-			global::Xamarin.Auth._MobileServices.Resource.String.ApplicationName = global::ProEventsApp.Resource.String.ApplicationName;
-			global::Xamarin.Auth._MobileServices.Resource.String.Hello = global::ProEventsApp.Resource.String.Hello;
-			global::Xamarin.Auth._MobileServices.Resource.String.title_activity_webview = global::ProEventsApp.Resource.String.title_activity_webview;
-			global::PCLCrypto.Resource.String.ApplicationName = global::ProEventsApp.Resource.String.ApplicationName;
-			global::PCLCrypto.Resource.String.Hello = global::ProEventsApp.Resource.String.Hello;
 		}
 		
 		public partial class Animation {
@@ -55,6 +45,24 @@ namespace ProEventsApp {
 			// aapt resource value: 0x7f060001
 			public const int professions = 2131099649;
 			
+			// aapt resource value: 0x7f060002
+			public const int categories = 2131099650;
+			
+			// aapt resource value: 0x7f060003
+			public const int category_array = 2131099651;
+			
+			// aapt resource value: 0x7f060004
+			public const int Category_arrays = 2131099652;
+			
+			// aapt resource value: 0x7f060005
+			public const int Catherock_arrays = 2131099653;
+			
+			// aapt resource value: 0x7f060006
+			public const int Counties = 2131099654;
+			
+			// aapt resource value: 0x7f060007
+			public const int usercategory_array = 2131099655;
+			
 			static Array() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -70,6 +78,19 @@ namespace ProEventsApp {
 			}
 			
 			private Attribute() {
+			}
+		}
+		
+		public partial class Color {
+			
+			// aapt resource value: 0x7f080000
+			public const int WhiteOp50 = 2131230720;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
 			}
 		}
 		
@@ -89,6 +110,12 @@ namespace ProEventsApp {
 			
 			// aapt resource value: 0x7f020004
 			public const int round_style = 2130837508;
+			
+			// aapt resource value: 0x7f020005
+			public const int border = 2130837509;
+			
+			// aapt resource value: 0x7f020006
+			public const int Entertxt = 2130837510;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -517,6 +544,252 @@ namespace ProEventsApp {
 			// aapt resource value: 0x7f0b0000
 			public const int webview = 2131230720;
 			
+			// aapt resource value: 0x7f0b008b
+			public const int AllUserFollowBTN = 2131427467;
+			
+			// aapt resource value: 0x7f0b008c
+			public const int BackProfileBTN = 2131427468;
+			
+			// aapt resource value: 0x7f0b008d
+			public const int bSearch = 2131427469;
+			
+			// aapt resource value: 0x7f0b008e
+			public const int btn_EventDate = 2131427470;
+			
+			// aapt resource value: 0x7f0b008f
+			public const int btn_EventSave = 2131427471;
+			
+			// aapt resource value: 0x7f0b0090
+			public const int btn_EventTime = 2131427472;
+			
+			// aapt resource value: 0x7f0b0091
+			public const int cancel = 2131427473;
+			
+			// aapt resource value: 0x7f0b0092
+			public const int categorySpinnerU = 2131427474;
+			
+			// aapt resource value: 0x7f0b0093
+			public const int Connections = 2131427475;
+			
+			// aapt resource value: 0x7f0b0094
+			public const int ConnectionsBTN = 2131427476;
+			
+			// aapt resource value: 0x7f0b0095
+			public const int connectionsBTN = 2131427477;
+			
+			// aapt resource value: 0x7f0b0096
+			public const int ConnSpinner = 2131427478;
+			
+			// aapt resource value: 0x7f0b0097
+			public const int Country = 2131427479;
+			
+			// aapt resource value: 0x7f0b0098
+			public const int dateBtn = 2131427480;
+			
+			// aapt resource value: 0x7f0b0099
+			public const int dateU = 2131427481;
+			
+			// aapt resource value: 0x7f0b009a
+			public const int Description = 2131427482;
+			
+			// aapt resource value: 0x7f0b009b
+			public const int description = 2131427483;
+			
+			// aapt resource value: 0x7f0b009c
+			public const int descriptionP = 2131427484;
+			
+			// aapt resource value: 0x7f0b009d
+			public const int Email = 2131427485;
+			
+			// aapt resource value: 0x7f0b009e
+			public const int emailP = 2131427486;
+			
+			// aapt resource value: 0x7f0b009f
+			public const int et_createEventDesc = 2131427487;
+			
+			// aapt resource value: 0x7f0b00a0
+			public const int et_eventName = 2131427488;
+			
+			// aapt resource value: 0x7f0b00a1
+			public const int eventAddressU = 2131427489;
+			
+			// aapt resource value: 0x7f0b00a2
+			public const int EventBTN = 2131427490;
+			
+			// aapt resource value: 0x7f0b00a3
+			public const int eventCategory = 2131427491;
+			
+			// aapt resource value: 0x7f0b00a4
+			public const int eventDescriptionU = 2131427492;
+			
+			// aapt resource value: 0x7f0b00a5
+			public const int eventLocation = 2131427493;
+			
+			// aapt resource value: 0x7f0b00a6
+			public const int EventName = 2131427494;
+			
+			// aapt resource value: 0x7f0b00a7
+			public const int eventNameU = 2131427495;
+			
+			// aapt resource value: 0x7f0b00a8
+			public const int Events = 2131427496;
+			
+			// aapt resource value: 0x7f0b00a9
+			public const int EventsBTN = 2131427497;
+			
+			// aapt resource value: 0x7f0b00aa
+			public const int eventsBTN = 2131427498;
+			
+			// aapt resource value: 0x7f0b00ab
+			public const int FirstLast = 2131427499;
+			
+			// aapt resource value: 0x7f0b00ac
+			public const int firstnameP = 2131427500;
+			
+			// aapt resource value: 0x7f0b00ad
+			public const int follow = 2131427501;
+			
+			// aapt resource value: 0x7f0b00ae
+			public const int FollowBTN = 2131427502;
+			
+			// aapt resource value: 0x7f0b00af
+			public const int followProfile = 2131427503;
+			
+			// aapt resource value: 0x7f0b00b0
+			public const int goBack = 2131427504;
+			
+			// aapt resource value: 0x7f0b00b1
+			public const int HeldAt = 2131427505;
+			
+			// aapt resource value: 0x7f0b00b2
+			public const int Home = 2131427506;
+			
+			// aapt resource value: 0x7f0b00b3
+			public const int HomeBTN = 2131427507;
+			
+			// aapt resource value: 0x7f0b00b4
+			public const int homeBTN = 2131427508;
+			
+			// aapt resource value: 0x7f0b00b5
+			public const int HostedBy = 2131427509;
+			
+			// aapt resource value: 0x7f0b00b6
+			public const int imageView = 2131427510;
+			
+			// aapt resource value: 0x7f0b00b7
+			public const int imageView1 = 2131427511;
+			
+			// aapt resource value: 0x7f0b00b8
+			public const int Interest = 2131427512;
+			
+			// aapt resource value: 0x7f0b00b9
+			public const int lastnameP = 2131427513;
+			
+			// aapt resource value: 0x7f0b00ba
+			public const int listView = 2131427514;
+			
+			// aapt resource value: 0x7f0b00bb
+			public const int listView1 = 2131427515;
+			
+			// aapt resource value: 0x7f0b00bc
+			public const int Location = 2131427516;
+			
+			// aapt resource value: 0x7f0b00bd
+			public const int location = 2131427517;
+			
+			// aapt resource value: 0x7f0b00be
+			public const int locationSpinnerP = 2131427518;
+			
+			// aapt resource value: 0x7f0b00bf
+			public const int locationSpinnerU = 2131427519;
+			
+			// aapt resource value: 0x7f0b00c0
+			public const int Logout = 2131427520;
+			
+			// aapt resource value: 0x7f0b00c1
+			public const int logout = 2131427521;
+			
+			// aapt resource value: 0x7f0b00c2
+			public const int LogoutBTN = 2131427522;
+			
+			// aapt resource value: 0x7f0b00c3
+			public const int major = 2131427523;
+			
+			// aapt resource value: 0x7f0b00c4
+			public const int Name = 2131427524;
+			
+			// aapt resource value: 0x7f0b00c5
+			public const int Nearby = 2131427525;
+			
+			// aapt resource value: 0x7f0b00c6
+			public const int nListView = 2131427526;
+			
+			// aapt resource value: 0x7f0b00c7
+			public const int professionSpinnerP = 2131427527;
+			
+			// aapt resource value: 0x7f0b00c8
+			public const int Profile = 2131427528;
+			
+			// aapt resource value: 0x7f0b00c9
+			public const int RelatedTo = 2131427529;
+			
+			// aapt resource value: 0x7f0b00ca
+			public const int saveBtnE = 2131427530;
+			
+			// aapt resource value: 0x7f0b00cb
+			public const int saveBtnP = 2131427531;
+			
+			// aapt resource value: 0x7f0b00cc
+			public const int Search = 2131427532;
+			
+			// aapt resource value: 0x7f0b00cd
+			public const int SearchList = 2131427533;
+			
+			// aapt resource value: 0x7f0b00ce
+			public const int spinner_itemFilter = 2131427534;
+			
+			// aapt resource value: 0x7f0b00cf
+			public const int timeBtn = 2131427535;
+			
+			// aapt resource value: 0x7f0b00d0
+			public const int timeU = 2131427536;
+			
+			// aapt resource value: 0x7f0b00d1
+			public const int txt_EventDate = 2131427537;
+			
+			// aapt resource value: 0x7f0b00d2
+			public const int txt_EventTime = 2131427538;
+			
+			// aapt resource value: 0x7f0b00d3
+			public const int txt_venueLocation = 2131427539;
+			
+			// aapt resource value: 0x7f0b00d4
+			public const int unfollow = 2131427540;
+			
+			// aapt resource value: 0x7f0b00d5
+			public const int updateprofileBTN = 2131427541;
+			
+			// aapt resource value: 0x7f0b00d6
+			public const int view = 2131427542;
+			
+			// aapt resource value: 0x7f0b00d7
+			public const int ViewBackBTN = 2131427543;
+			
+			// aapt resource value: 0x7f0b00d8
+			public const int ViewEventFollowingBTN = 2131427544;
+			
+			// aapt resource value: 0x7f0b00d9
+			public const int viewFollowersBTN = 2131427545;
+			
+			// aapt resource value: 0x7f0b00da
+			public const int viewProfileBTN = 2131427546;
+			
+			// aapt resource value: 0x7f0b00db
+			public const int WFEListView = 2131427547;
+			
+			// aapt resource value: 0x7f0b00dc
+			public const int WhoFollowEvent = 2131427548;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -614,11 +887,72 @@ namespace ProEventsApp {
 			// aapt resource value: 0x7f03001c
 			public const int WhoFollow_Event = 2130903068;
 			
+			// aapt resource value: 0x7f03001d
+			public const int Connections = 2130903069;
+			
+			// aapt resource value: 0x7f03001e
+			public const int ConnSearch = 2130903070;
+			
+			// aapt resource value: 0x7f03001f
+			public const int createEvent = 2130903071;
+			
+			// aapt resource value: 0x7f030020
+			public const int EventDetails = 2130903072;
+			
+			// aapt resource value: 0x7f030021
+			public const int EventView = 2130903073;
+			
+			// aapt resource value: 0x7f030022
+			public const int Followers = 2130903074;
+			
+			// aapt resource value: 0x7f030023
+			public const int main_profile = 2130903075;
+			
+			// aapt resource value: 0x7f030024
+			public const int MainProfile = 2130903076;
+			
+			// aapt resource value: 0x7f030025
+			public const int popup_menu = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int ProfileView = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int viewEventsFollow = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int ViewProfile = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int WhoFollowEvent = 2130903081;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Layout() {
+			}
+		}
+		
+		public partial class Menu {
+			
+			// aapt resource value: 0x7f090000
+			public const int connsearchoption = 2131296256;
+			
+			// aapt resource value: 0x7f090001
+			public const int FollowingUserMenu = 2131296257;
+			
+			// aapt resource value: 0x7f090002
+			public const int followoption = 2131296258;
+			
+			// aapt resource value: 0x7f090003
+			public const int viewProfileMenu = 2131296259;
+			
+			static Menu() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Menu() {
 			}
 		}
 		
