@@ -15,7 +15,7 @@ namespace ProEventsApp
         //! Update the below text if you want to send a different message body to the user.
         public static async Task SendEmailNoticeAsync(string emailTo, EventsDB Event)
         {
-            var client = new SendGridClient(SendGridAPIKey);
+            var client = new SendGridClient(SendGridAPIKey, Environment.GetEnvironmentVariable("SENDGRID_HOST"));
             var plainTextContent = string.Format("You have an Event upcoming! \n" +
                 "Event Name: " + Event.EventName + "\n" +
                 "Location: " + Event.Location + "\n" +

@@ -60,7 +60,6 @@ namespace ProEventsApp
         {
             ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
             ISharedPreferencesEditor edit = pref.Edit();
-            edit.Clear();
             edit.Commit();
             Finish();
         }
@@ -81,11 +80,12 @@ namespace ProEventsApp
             StartActivity(typeof(Events));
         }
 
-        private void ConnectionsProcess(object sender, EventArgs e)//If button clicked and this function is called then a toast will pop up
+        private void ConnectionsProcess(object sender, EventArgs e)//If button clicked and this function is called then a toast will pop up and the Intent to Connections page
         {
             ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
             ISharedPreferencesEditor edit = pref.Edit();
             Toast.MakeText(this, "Your Connections", ToastLength.Short).Show();
+            StartActivity(typeof(Connections));
         }
         private void LogoutProcess(object sender, EventArgs e) //This one is slightly different, it doesn't have an intent and instead redirects them to the login page
         {

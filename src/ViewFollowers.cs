@@ -74,18 +74,18 @@ namespace ProEventsApp
         {
             PopupMenu menu = new PopupMenu(this, fListView.GetChildAt(e.Position));
             CurrentPlatform.Init();
-            string followingID = fItems[e.Position].FuserID;
-            string followingUserName = fItems[e.Position].Username;
-            string followingFirst = fItems[e.Position].FFirstname;
-            string followingSecond = fItems[e.Position].FLastname;
-            string followingProf = fItems[e.Position].FProfession;
-            string followingLocation = fItems[e.Position].FCounty;
-            string followingDes = fItems[e.Position].FDescription;
+            string followingID = prof[e.Position].userID;
+            string followingUserName = prof[e.Position].Username;
+            string followingFirst = prof[e.Position].Firstname;
+            string followingSecond = prof[e.Position].Lastname;
+            string followingProf = prof[e.Position].Profession;
+            string followingLocation = prof[e.Position].County;
+            string followingDes = prof[e.Position].Description;
             menu.Inflate(Resource.Menu.viewProfileMenu);
 
             //This section is bout following another users and viewing their profile
             menu.Show();
-            menu.MenuItemClick += (s, a) =>
+            menu.MenuItemClick += async (s, a) =>
             {
                 var itemId = a.Item.ItemId;
                 switch (itemId)
@@ -113,6 +113,7 @@ namespace ProEventsApp
                             FCounty = followingLocation,
                             FDescription = followingDes,
                         };
+                        await Client.GetTable<FollowingUser>().InsertAsync(insert);
                         Toast.MakeText(this, "Followed", ToastLength.Short).Show();
                         break;
                     default:

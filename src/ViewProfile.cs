@@ -91,9 +91,9 @@ namespace ProEventsApp
         }
         private async void SetProfilePic()//This gets the profile pic of the user being viewed and places it on the screen
         {
-            List<FollowingUser> a = await Client.GetTable<FollowingUser>().ToListAsync();
-            FollowingUser b = a.FirstOrDefault(x => (x.FUsername == userprofile));
-            string profName = b.FProfession;
+            List<UserProf> a = await Client.GetTable<UserProf>().ToListAsync();
+            UserProf b = a.FirstOrDefault(x => (x.Username == userprofile));
+            string profName = b.Profession;
             string pic = GetPic(profName);
             ImageView img = FindViewById<ImageView>(Resource.Id.imageView1);           
             var pic1 = Assets.Open(pic);

@@ -65,7 +65,6 @@ namespace AndroidStandIn
             {
                 case "type" when Find(arg) is TextView text:
                     text.Text = args.Length > 1 ? args[1] : "";
-                    text.Error = null;
                     return null;
                 case "click" when Find(arg) is View view:
                     view.PerformClick();

@@ -110,7 +110,18 @@ namespace Android.Widget
 
     public class TextView : View
     {
-        public string Text { get; set; } = "";
+        string text = "";
+
+        // As on Android, a change of text hides the error shown.
+        public string Text
+        {
+            get => text;
+            set
+            {
+                text = value;
+                Error = null;
+            }
+        }
 
         public string Error { get; set; }
 
