@@ -71,7 +71,7 @@ namespace ProEventsApp
                                 await EmailContext.SendEmailNoticeAsync(attendee.AUserEmail, myEvent);
                             }
                         }
-                        Toast.MakeText(this, "Notification Sent", ToastLength.Short).Show();
+                        Toast.MakeText(this, "Success", ToastLength.Short).Show();
                         break;
                     case Resource.Id.CancelEvent:
                         Toast.MakeText(this, "Cancelled", ToastLength.Short).Show();

@@ -38,9 +38,9 @@ namespace AndroidStandIn
             Current = this;
         }
 
-        public bool Closed => activities.Count == 0;
+        bool Closed => activities.Count == 0;
 
-        public Activity Activity => activities.LastOrDefault();
+        Activity Activity => activities.LastOrDefault();
 
         // Starts the launcher activity and gives the screen.
         public string Start()

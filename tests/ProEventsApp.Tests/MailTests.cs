@@ -50,7 +50,7 @@ namespace ProEventsApp.Tests
                 FollowEvent("dan", "Music");
                 SignIn("ann");
                 var screen = Do("click eventsBTN", "click myEvents", "tap myListViewEP 0", "menu SendNotification");
-                Assert.Contains("toast: Notification Sent", screen);
+                Assert.Contains("toast: Success", screen);
 
                 var mail = File.ReadAllText(outbox);
                 Assert.Equal(2, Regex.Matches(mail, "^To: ", RegexOptions.Multiline).Count);
