@@ -68,12 +68,7 @@ namespace Android.Views
     {
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = AppResources.Inflate(resource);
-            if (attachToRoot)
-            {
-                root.AddView(view);
-            }
-            return view;
+            return AppResources.Inflate(resource);
         }
     }
 }
