@@ -63,10 +63,18 @@ namespace ProEventsApp
             Spinner spinner = (Spinner)sender;
             var spnCat = string.Format("{0}", spinner.GetItemAtPosition(e.Position));
 
-            var table = Client.GetTable<UserProf>();
-            sItems = await table.ToListAsync();
-            var table7 = Client.GetTable<UserProf>();
-            sItems = await table7.Where(x => x.Profession == spnCat).ToListAsync();
+            try
+            {
+                var table = Client.GetTable<UserProf>();
+                sItems = await table.ToListAsync();
+                var table7 = Client.GetTable<UserProf>();
+                sItems = await table7.Where(x => x.Profession == spnCat).ToListAsync();
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                sItems = new List<UserProf>();
+            }
             ListViewAdapterDisplayUser adapter = new ListViewAdapterDisplayUser(this, sItems);
             sListView.Adapter = adapter;
         }
@@ -102,7 +110,15 @@ namespace ProEventsApp
                             FCounty = followingLocation,
                             FDescription = followingDes
                         };
-                        await Client.GetTable<FollowingUser>().InsertAsync(followingUser);
+                        try
+                        {
+                            await Client.GetTable<FollowingUser>().InsertAsync(followingUser);
+                        }
+                        catch
+                        {
+                            Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                            break;
+                        }
                         Toast.MakeText(this, "Success", ToastLength.Short).Show();
                         break;
                     case Resource.Id.cancel:

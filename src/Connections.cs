@@ -48,7 +48,15 @@ namespace ProEventsApp
 
             CurrentPlatform.Init();
             var table = Client.GetTable<FollowingUser>();
-            fItems = await table.Where(x => x.Username == username).ToListAsync();
+            try
+            {
+                fItems = await table.Where(x => x.Username == username).ToListAsync();
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                return;
+            }
             ListViewAdapterSearch adapter = new ListViewAdapterSearch(this, fItems);
             fListView.Adapter = adapter;
             fListView.ItemClick += FListView_ItemClick;
@@ -99,7 +107,15 @@ namespace ProEventsApp
                             FCounty = followingLocation,
                             FDescription = followingDes
                         };
-                        await Client.GetTable<FollowingUser>().DeleteAsync(followingUser);
+                        try
+                        {
+                            await Client.GetTable<FollowingUser>().DeleteAsync(followingUser);
+                        }
+                        catch
+                        {
+                            Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                            break;
+                        }
                         Toast.MakeText(this, "Success", ToastLength.Short).Show();
                         break;
                     default:

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -58,10 +59,10 @@ namespace ProEventsApp
         }
 
         /// <summary>
-        /// Saves the event and then a matching attendance row for the creator. ValidateForm starts
-        /// this without awaiting it, so the caller carries on before either insert finishes.
+        /// Saves the event and then a matching attendance row for the creator. ValidateForm awaits
+        /// it, so a failed insert reaches ValidateForm.
         /// </summary>
-        async void TrySave()
+        async Task TrySave()
         {
             // Sets up the Azure Mobile client's platform support before the table calls below.
             CurrentPlatform.Init();
@@ -93,9 +94,9 @@ namespace ProEventsApp
             // the event's ID.
             await Client.GetTable<EventsDB>().InsertAsync(column);
 
-            // The new row is found again by name only. eventsDB[0] is whichever matching row the
-            // query returns first.
-            var eventDB = await Client.GetTable<EventsDB>().Where(x => x.EventName == eventName.Text).ToListAsync();
+            // InsertAsync sets the new row's ID on column, so the row is found again by that ID and
+            // not by a name that other events may share.
+            var eventDB = await Client.GetTable<EventsDB>().Where(x => x.ID == column.ID).ToListAsync();
             List<EventsDB> eventsDB = eventDB;
 
             // Records the creator as attending. It copies the event's fields, so later changes to
@@ -150,7 +151,7 @@ namespace ProEventsApp
         /// Only the first empty field among name, date and description gets an error per click.
         /// Time, address and the two spinners are not checked.
         /// </summary>
-        void ValidateForm(object sender, EventArgs e)
+        async void ValidateForm(object sender, EventArgs e)
         {
             EditText eventName = (EditText)FindViewById(Resource.Id.et_eventName);
             Spinner eventLocation = (Spinner)FindViewById(Resource.Id.eventLocation);
@@ -179,10 +180,18 @@ namespace ProEventsApp
                 status = true;
             }
 
-            // The toast and navigation run as soon as the save starts, not after it completes.
+            // The toast and navigation run only after the save has completed.
             if (status == true)
             {
-                TrySave();
+                try
+                {
+                    await TrySave();
+                }
+                catch
+                {
+                    Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                    return;
+                }
                 Toast.MakeText(this, "Event Created Successfully", ToastLength.Short).Show();
                 StartActivity(typeof(Events));
             }

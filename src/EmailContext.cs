@@ -17,11 +17,11 @@ namespace ProEventsApp
         {
             var client = new SendGridClient(SendGridAPIKey, Environment.GetEnvironmentVariable("SENDGRID_HOST"));
             var plainTextContent = string.Format("You have an Event upcoming! \n" +
-                "Event Name: " + Event.EventName + "\n" +
-                "Location: " + Event.Location + "\n" +
-                "Date: " + Event.Date + " \n" +
-                "Time: " + Event.Time + "\n" +
-                "To find out more, please visit the app!");
+                "Event Name: {0}\n" +
+                "Location: {1}\n" +
+                "Date: {2} \n" +
+                "Time: {3}\n" +
+                "To find out more, please visit the app!", Event.EventName, Event.Location, Event.Date, Event.Time);
             var msg = new SendGridMessage()
             {
                 From = new EmailAddress("do-not-reply@mailer.example", "ProEvents"),

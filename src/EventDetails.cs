@@ -52,12 +52,22 @@ namespace ProEventsApp
             View whoFollowingBTN = FindViewById(Resource.Id.WhoFollowEvent);
             // Initializes the Azure Mobile client platform support before the table is queried.
             CurrentPlatform.Init();
-            // Downloads the table rows and filters them on the device; when names repeat, the
-            // first match is the one shown.
-            var profiles = await Client.GetTable<AttendingDB>().ToListAsync();
+            // Only the rows of this event name are fetched; when names repeat, the first match is
+            // the one shown.
+            try
+            {
+                var profiles = await Client.GetTable<AttendingDB>().Where(x => x.AEventName == eventname).ToListAsync();
 
-            //Event information is pulled from database using Shared Preference of eventname
-            prof = profiles.FirstOrDefault(x => x.AEventName == eventname);
+                //Event information is pulled from database using Shared Preference of eventname
+                prof = profiles.FirstOrDefault(x => x.AEventName == eventname);
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+            }
+            // With no matching row the details stay empty.
+            if (prof != null)
+            {
                 TextView name = (TextView)FindViewById(Resource.Id.EventName);
                 name.Text = "Event Name: " + prof.AEventName;
                 name.SetBackgroundResource(Resource.Drawable.Entertxt);
@@ -76,6 +86,7 @@ namespace ProEventsApp
                 TextView description = (TextView)FindViewById(Resource.Id.Description);
                 description.Text = prof.ADescription;
                 description.SetBackgroundResource(Resource.Drawable.Entertxt);
+            }
 
             //Button functions to move through the app
             homeBTN.Click += HomeProcess;

@@ -35,7 +35,16 @@ namespace ProEventsApp
             EditText txtUsername = FindViewById<EditText>(Resource.Id.txtUsername);
             EditText txtPassword = FindViewById<EditText>(Resource.Id.txtPassword);
             CurrentPlatform.Init();
-            List<users> user = await Client.GetTable<users>().Where(x => x.username == txtUsername.Text && x.password == txtPassword.Text).ToListAsync();
+            List<users> user;
+            try
+            {
+                user = await Client.GetTable<users>().Where(x => x.username == txtUsername.Text && x.password == txtPassword.Text).ToListAsync();
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                return;
+            }
             if (user.Count == 0)
             {
                 Toast.MakeText(this, "Incorrect username or password", ToastLength.Short).Show();
@@ -65,16 +74,25 @@ namespace ProEventsApp
             }
             CurrentPlatform.Init();
             var table = Client.GetTable<users>();
-            List<users> taken = await table.Where(x => x.username == e.zUsername).ToListAsync();
-            if (taken.Count > 0)
+            users user = new users() { username = e.zUsername, password = e.zPassword };
+            UserProf prof;
+            try
             {
-                Toast.MakeText(this, "Username already taken", ToastLength.Short).Show();
+                List<users> taken = await table.Where(x => x.username == e.zUsername).ToListAsync();
+                if (taken.Count > 0)
+                {
+                    Toast.MakeText(this, "Username already taken", ToastLength.Short).Show();
+                    return;
+                }
+                await table.InsertAsync(user);
+                prof = new UserProf() { userID = user.ID, Username = e.zUsername };
+                await Client.GetTable<UserProf>().InsertAsync(prof);
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
                 return;
             }
-            users user = new users() { username = e.zUsername, password = e.zPassword };
-            await table.InsertAsync(user);
-            UserProf prof = new UserProf() { userID = user.ID, Username = e.zUsername };
-            await Client.GetTable<UserProf>().InsertAsync(prof);
             edit.PutString("Username", e.zUsername);
             edit.PutString("UserID", user.ID);
             edit.PutString("ID", prof.ID);

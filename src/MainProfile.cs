@@ -41,11 +41,25 @@ namespace ProEventsApp
             View updateprofileBTN = FindViewById(Resource.Id.updateprofileBTN);
             View viewFollowersBTN = FindViewById(Resource.Id.viewFollowersBTN);
             CurrentPlatform.Init();
-            // The whole UserProf table is fetched and the member is picked on the client by
-            // Username.
-            var profile = await Client.GetTable<UserProf>().ToListAsync();
-            // If no row has this Username, prof is null and the next line that reads it throws.
-            prof = profile.FirstOrDefault(x => x.Username == username);
+            // Only the member's row is fetched, by Username; a whole-table read gives just its
+            // first page.
+            try
+            {
+                var profile = await Client.GetTable<UserProf>().Where(x => x.Username == username).ToListAsync();
+                prof = profile.FirstOrDefault(x => x.Username == username);
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                return;
+            }
+            // If no row has this Username, there is no profile to show and the buttons that use it
+            // stay unset.
+            if (prof == null)
+            {
+                Toast.MakeText(this, "Profile not found", ToastLength.Short).Show();
+                return;
+            }
             TextView TextViewFirstName = (TextView)FindViewById(Resource.Id.FirstLast);
             TextViewFirstName.Text = "Hello, my name is " + prof.Firstname;
             TextViewFirstName.Text = TextViewFirstName.Text + " " + prof.Lastname;
@@ -89,12 +103,26 @@ namespace ProEventsApp
         }
         async void SetProfilePic()
         {
-            var profile = await Client.GetTable<UserProf>().ToListAsync();
-            UserProf prof = profile.FirstOrDefault(x => x.Username == username);
+            UserProf prof;
+            try
+            {
+                var profile = await Client.GetTable<UserProf>().Where(x => x.Username == username).ToListAsync();
+                prof = profile.FirstOrDefault(x => x.Username == username);
+            }
+            catch
+            {
+                return;
+            }
+            // OnCreate tells the user when the load fails or no profile is found; a profile saved
+            // without a profession has no picture.
+            if (prof == null || prof.Profession == null)
+            {
+                return;
+            }
             string profileType = prof.Profession;
             string picture = GetPic(profileType);
             ImageView imageView = this.FindViewById<ImageView>(Resource.Id.imageView);
-            Stream stream = Assets.Open(picture);
+            using Stream stream = Assets.Open(picture);
             Drawable drawable = Drawable.CreateFromStream(stream, null);
             imageView.SetImageDrawable(drawable);
         }

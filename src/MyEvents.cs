@@ -39,7 +39,15 @@ namespace ProEventsApp
 
             mListView = FindViewById<ListView>(Resource.Id.myListViewEP);
             CurrentPlatform.Init();
-            mItems = await Client.GetTable<EventsDB>().Where(x => x.CUsername == username).ToListAsync();
+            try
+            {
+                mItems = await Client.GetTable<EventsDB>().Where(x => x.CUsername == username).ToListAsync();
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                return;
+            }
             mListView.Adapter = new ListViewAdapter(this, mItems);
             mListView.ItemClick += MListView_ItemClick;
         }
@@ -54,7 +62,7 @@ namespace ProEventsApp
             {
                 switch (a.Item.ItemId)
                 {
-                    // UpdateEvent finds the attendance rows by "ID" and writes "Event" into AEventID.
+                    // UpdateEvent writes the event row by "ID" and finds its attendance row by "Event".
                     case Resource.Id.EditEvent:
                         edit.PutString("Username", username);
                         edit.PutString("ID", myEvent.ID);
@@ -63,13 +71,21 @@ namespace ProEventsApp
                         StartActivity(typeof(UpdateEvent));
                         break;
                     case Resource.Id.SendNotification:
-                        var attending = await Client.GetTable<AttendingDB>().Where(x => x.AEventID == myEvent.ID).ToListAsync();
-                        foreach (AttendingDB attendee in attending)
+                        try
                         {
-                            if (!string.IsNullOrEmpty(attendee.AUserEmail))
+                            var attending = await Client.GetTable<AttendingDB>().Where(x => x.AEventID == myEvent.ID).ToListAsync();
+                            foreach (AttendingDB attendee in attending)
                             {
-                                await EmailContext.SendEmailNoticeAsync(attendee.AUserEmail, myEvent);
+                                if (!string.IsNullOrEmpty(attendee.AUserEmail))
+                                {
+                                    await EmailContext.SendEmailNoticeAsync(attendee.AUserEmail, myEvent);
+                                }
                             }
+                        }
+                        catch
+                        {
+                            Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                            break;
                         }
                         Toast.MakeText(this, "Success", ToastLength.Short).Show();
                         break;

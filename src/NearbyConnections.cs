@@ -100,26 +100,36 @@ namespace ProEventsApp
             // Find specific item, or "event" position through the user list
             string spnCat = string.Format("{0}", spn.GetItemAtPosition(e.Position));
 
-            // Load all users
-            List<UserProf> userList = await Client.GetTable<UserProf>().ToListAsync();
-            // This full-table result is overwritten below before anything reads it, so nItems only
-            // ends up holding the county and profession matches.
-            nItems = userList;
+            List<UserProf> userList;
+            try
+            {
+                // Load all users
+                userList = await Client.GetTable<UserProf>().ToListAsync();
+                // This full-table result is overwritten below before anything reads it, so nItems only
+                // ends up holding the county and profession matches.
+                nItems = userList;
 
-            // Get or create the table for the profile details
-            var userTable = Client.GetTable<UserProf>();
+                // Get or create the table for the profile details
+                var userTable = Client.GetTable<UserProf>();
 
-            // Find the profile of the logged in user
-            userList = await userTable.Where(x => x.Username == username).ToListAsync();
+                // Find the profile of the logged in user
+                userList = await userTable.Where(x => x.Username == username).ToListAsync();
 
-            // The inner query's lambda reads userList[0].County while userList still holds the
-            // signed-in user's profile; the county value is taken when the query is translated,
-            // before the awaited result replaces userList. If no profile matches the username,
-            // userList is empty and indexing it throws.
-            var userSearchTable = Client.GetTable<UserProf>();
+                // The inner query's lambda reads userList[0].County while userList still holds the
+                // signed-in user's profile; the county value is taken when the query is translated,
+                // before the awaited result replaces userList. If no profile matches the username,
+                // userList is empty and indexing it throws, which the catch below turns into a toast.
+                var userSearchTable = Client.GetTable<UserProf>();
 
-            // Find users with the selected profession in the same county as the logged in user
-            userList = await userSearchTable.Where(x => x.Profession == spnCat && x.County == userList[0].County).ToListAsync();
+                // Find users with the selected profession in the same county as the logged in user
+                userList = await userSearchTable.Where(x => x.Profession == spnCat && x.County == userList[0].County).ToListAsync();
+            }
+            catch
+            {
+                // The list is emptied, so that no tap reaches the full table loaded above.
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                userList = new List<UserProf>();
+            }
 
             // Same as above, but applies it after it's created
             nItems = userList;
@@ -174,14 +184,21 @@ namespace ProEventsApp
                             FollowingUser followUser = new FollowingUser { Username = username, FuserID = followingID, FUsername = followingUserName, FFirstname = followingFirst, FLastname = followingSecond, FProfession = followingProf, FCounty = followingLocation, FDescription = followingDes };
 
                             // insert the profile details into this table
-                            await Client.GetTable<FollowingUser>().InsertAsync(followUser);
+                            try
+                            {
+                                await Client.GetTable<FollowingUser>().InsertAsync(followUser);
+                            }
+                            catch
+                            {
+                                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                                break;
+                            }
 
                             // show that the user has been added
                             Toast.MakeText(this, "Success", ToastLength.Short).Show();
                                 
                             // "Success" only appears after InsertAsync completes; if the insert
-                            // throws, no toast is shown and the exception escapes the async
-                            // lambda.
+                            // throws, the error toast above is shown instead.
                             break;
                         }
 

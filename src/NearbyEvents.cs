@@ -55,9 +55,18 @@ namespace ProEventsApp
             Spinner spinner = (Spinner)sender;
             string spnCat = string.Format("{0}", spinner.GetItemAtPosition(e.Position));
             CurrentPlatform.Init();
-            List<UserProf> userList = await Client.GetTable<UserProf>().Where(x => x.Username == username).ToListAsync();
-            string county = userList[0].County;
-            nItems = await Client.GetTable<EventsDB>().Where(x => x.Category == spnCat && x.Location == county).ToListAsync();
+            try
+            {
+                List<UserProf> userList = await Client.GetTable<UserProf>().Where(x => x.Username == username).ToListAsync();
+                // Without a profile there is no county: indexing throws and the catch shows a toast.
+                string county = userList[0].County;
+                nItems = await Client.GetTable<EventsDB>().Where(x => x.Category == spnCat && x.Location == county).ToListAsync();
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                nItems = new List<EventsDB>();
+            }
             nListView.Adapter = new ListViewAdapter(this, nItems);
         }
 

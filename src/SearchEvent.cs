@@ -81,7 +81,15 @@ namespace ProEventsApp
            string spnCat = string.Format("{0}", spinner.GetItemAtPosition(e.Position));
             // eItems is replaced on every selection and is the same list handed to the adapter, so
             // list positions in the click handler index into it directly.
-            eItems = await Client.GetTable<EventsDB>().Where(x => x.Category == spnCat).ToListAsync();
+            try
+            {
+                eItems = await Client.GetTable<EventsDB>().Where(x => x.Category == spnCat).ToListAsync();
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                eItems = new List<EventsDB>();
+            }
             ListViewAdapter adapter = new ListViewAdapter(this, eItems);
             eListView.Adapter = adapter;
         }
@@ -107,11 +115,20 @@ namespace ProEventsApp
             var eventdescription = eItems[e.Position].Description;
 
             // Retrieve the current user's email before the pop up menu handler uses it
-            var lstSU = await Client.GetTable<UserProf>().Where(x => x.Username == this.username).ToListAsync();
-            var lstSUs = lstSU;
-            // The first user row with this username supplies the email; if none is found, indexing
-            // throws before the menu is shown.
-            var Auseremail = lstSUs[0].Email;
+            string Auseremail;
+            try
+            {
+                var lstSU = await Client.GetTable<UserProf>().Where(x => x.Username == this.username).ToListAsync();
+                var lstSUs = lstSU;
+                // The first user row with this username supplies the email; if none is found, indexing
+                // throws, and the catch below shows a toast instead of the menu.
+                Auseremail = lstSUs[0].Email;
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                return;
+            }
 
             // Instantiate the pop up menu with values on an event click
             PopUpMenu.Inflate(Resource.Layout.SEMenu);
@@ -163,7 +180,15 @@ namespace ProEventsApp
                         };
 
                         // Insert into the DB and user notification upon success
-                        await Client.GetTable<AttendingDB>().InsertAsync(followDB);
+                        try
+                        {
+                            await Client.GetTable<AttendingDB>().InsertAsync(followDB);
+                        }
+                        catch
+                        {
+                            Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                            break;
+                        }
                         Toast.MakeText(this, "Success", ToastLength.Short).Show();
                         break;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -63,7 +64,7 @@ namespace ProEventsApp
             var save = FindViewById(Resource.Id.saveBtnE);
             save.Click += ValidateForm;
         }
-        private async void TrySave()
+        private async Task TrySave()
         {
             // Must run before any table call so the Azure Mobile client can set itself up on
             // Android.
@@ -102,9 +103,14 @@ namespace ProEventsApp
             var table = Client.GetTable<AttendingDB>();
 
             List<AttendingDB> item;
-            // Finds the attendance rows linked to this event. The first row's ID is reused so the
-            // update replaces that row instead of adding one.
-            item = await table.Where(x => x.AEventID == this.id).ToListAsync();
+            // Finds the creator's attendance row of this event, by the event id that AEventID holds.
+            // Its ID is reused so the update replaces that row instead of adding one; an event
+            // without one has no attendance row to update.
+            item = await table.Where(x => x.AEventID == this.eventid && x.AUsername == username).ToListAsync();
+            if (item.Count == 0)
+            {
+                return;
+            }
 
             AttendingDB newEvent1 = new AttendingDB()
             {
@@ -152,7 +158,7 @@ namespace ProEventsApp
             frag.Show(FragmentManager, TimePickerFragmentUp.TAG);
         }
 
-        void ValidateForm(object sender, EventArgs e)
+        async void ValidateForm(object sender, EventArgs e)
         {
             EditText eventname = (EditText)FindViewById(Resource.Id.eventNameU);
             TextView date = (TextView)FindViewById(Resource.Id.dateU);
@@ -184,7 +190,15 @@ namespace ProEventsApp
             }
             if (flag == true)
             {
-                TrySave();
+                try
+                {
+                    await TrySave();
+                }
+                catch
+                {
+                    Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                    return;
+                }
                 Toast.MakeText(this, "Event Updated Successfully", ToastLength.Short).Show();
                 edit.PutString("Username", username);
                 StartActivity(typeof(MyEvents));

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -47,7 +48,7 @@ namespace ProEventsApp
             var save = FindViewById(Resource.Id.saveBtnP);
             save.Click += ValidateForm;
         }
-        private async void TrySave()
+        private async Task TrySave()
         {
             CurrentPlatform.Init();
             EditText firstname = (EditText)FindViewById(Resource.Id.firstnameP);
@@ -74,12 +75,12 @@ namespace ProEventsApp
 
             await Client.GetTable<UserProf>().UpdateAsync(newProf);
 
-            // Runs after the await, when the activity may already have finished. The application
-            // context is used so the toast still has a valid context.
+            // Runs once the update has completed; ValidateForm finishes the activity next, so the
+            // application context is used and the toast outlives this screen.
             Toast.MakeText(this.ApplicationContext, "User " + username + " info Updated!", ToastLength.Short).Show();
         }
 
-        void ValidateForm(object sender, EventArgs e)
+        async void ValidateForm(object sender, EventArgs e)
         {
             EditText firstname = (EditText)FindViewById(Resource.Id.firstnameP);
             EditText lastname = (EditText)FindViewById(Resource.Id.lastnameP);
@@ -88,9 +89,9 @@ namespace ProEventsApp
             Spinner county = (Spinner)FindViewById(Resource.Id.locationSpinnerP);
             EditText description = (EditText)FindViewById(Resource.Id.descriptionP);
 
-            // Matches any character that is not an ASCII letter. "Anne-Marie", "Mary Ann" and
-            // "José" all fail the name checks.
-            string pattern = @"[^a-zA-Z]";
+            // Matches any character that is not a letter, a space, a hyphen or an apostrophe, so
+            // "Anne-Marie", "Mary Ann", "O'Neill" and "José" pass and digits or symbols fail.
+            string pattern = @"[^\p{L} '-]";
             bool flag = false;
 
             // Empty checks come first, then character checks. Email, profession and county are
@@ -132,9 +133,17 @@ namespace ProEventsApp
 
             if (flag == true)
             {
-                // TrySave returns at its first await. The preference commit and Finish run before
-                // the update completes.
-                TrySave();
+                // The preference commit and Finish run only after the update has completed; on a
+                // failure the form stays open.
+                try
+                {
+                    await TrySave();
+                }
+                catch
+                {
+                    Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                    return;
+                }
                 edit.PutString("Username", username);
                 // Commit writes to disk synchronously before the activity closes.
                 edit.Commit();

@@ -47,8 +47,15 @@ namespace ProEventsApp
             var q = Client.GetTable<AttendingDB>();
             //Using LINQ path queries to extract all event usernames under the name of the person being viewed
            
-            List<AttendingDB> a = await q.Where(x => x.AUsername == userprofile).ToListAsync();
-            table = a;
+            try
+            {
+                List<AttendingDB> a = await q.Where(x => x.AUsername == userprofile).ToListAsync();
+                table = a;
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+            }
 
             //The code above gets an events from the database then places them in a set of tables
             List<AttendingDB> items = table.ToList();

@@ -47,22 +47,34 @@ namespace ProEventsApp
             //The two lines below are here to help the app connect to the database
             CurrentPlatform.Init();
 
-            var q = Client.GetTable<FollowingUser>();
-            List<FollowingUser> a = await q.Where(x => (x.FUsername == username)).ToListAsync();
-            tableFollow = a;
-
-            //The code above gets the username off the database and places them in a table (table)
-            //This code displays the current person being followed
-
-            fItems = tableFollow;
-
-            for (int i = 0; i < fItems.Count; i++)
+            try
             {
-                string fListItem = fItems[i].Username;
+                var q = Client.GetTable<FollowingUser>();
+                List<FollowingUser> a = await q.Where(x => (x.FUsername == username)).ToListAsync();
+                tableFollow = a;
 
-                var d = ViewFollowers.Client.GetTable<UserProf>();
-                List<UserProf> b = await d.Where(x => x.Username.Contains(fListItem)).ToListAsync();
-                prof.Add(b[0]);
+                //The code above gets the username off the database and places them in a table (table)
+                //This code displays the current person being followed
+
+                fItems = tableFollow;
+
+                for (int i = 0; i < fItems.Count; i++)
+                {
+                    string fListItem = fItems[i].Username;
+
+                    var d = ViewFollowers.Client.GetTable<UserProf>();
+                    List<UserProf> b = await d.Where(x => x.Username == fListItem).ToListAsync();
+                    //A follower without a profile is left out; the list shows prof and taps index it
+                    if (b.Count > 0)
+                    {
+                        prof.Add(b[0]);
+                    }
+                }
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                return;
             }
             ListViewAdapterDisplayUser adapter = new ListViewAdapterDisplayUser(this, prof);
             fListView.Adapter = adapter;
@@ -72,7 +84,7 @@ namespace ProEventsApp
 
         private void FListView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            PopupMenu menu = new PopupMenu(this, fListView.GetChildAt(e.Position));
+            PopupMenu menu = new PopupMenu(this, fListView.GetChildAt(e.Position - fListView.FirstVisiblePosition));
             CurrentPlatform.Init();
             string followingID = prof[e.Position].userID;
             string followingUserName = prof[e.Position].Username;
@@ -113,7 +125,15 @@ namespace ProEventsApp
                             FCounty = followingLocation,
                             FDescription = followingDes,
                         };
-                        await Client.GetTable<FollowingUser>().InsertAsync(insert);
+                        try
+                        {
+                            await Client.GetTable<FollowingUser>().InsertAsync(insert);
+                        }
+                        catch
+                        {
+                            Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+                            break;
+                        }
                         Toast.MakeText(this, "Followed", ToastLength.Short).Show();
                         break;
                     default:

@@ -44,24 +44,36 @@ namespace ProEventsApp
             //The two lines below are here to help the app connect to the database
             CurrentPlatform.Init();
             //These values prof, name, email,location, profession and interests are getting each aspect of the userprofession user that is being viewed
-            List<UserProf> a = await Client.GetTable<UserProf>().ToListAsync(); 
-            prof = a.FirstOrDefault(x => (x.Username == userprofile));
-            TextView name = (TextView)FindViewById(Resource.Id.Name);
-            name.Text = "Hello, my name is " + prof.Firstname;
-            name.Text = name.Text + " " + prof.Lastname;
-            name.SetBackgroundResource(Resource.Color.WhiteOp50);
-            TextView email = (TextView)FindViewById(Resource.Id.Email);
-            email.Text = "You can contact me at " + prof.Email;
-            email.SetBackgroundResource(Resource.Color.WhiteOp50);
-            TextView location = (TextView)FindViewById(Resource.Id.Location);
-            location.Text = "I am from " +prof.County;
-            location.SetBackgroundResource(Resource.Color.WhiteOp50);
-            TextView interest = (TextView)FindViewById(Resource.Id.Interest);
-            interest.Text = "My main Interest is " + prof.Profession;
-            interest.SetBackgroundResource(Resource.Color.WhiteOp50);
-            TextView des = (TextView)FindViewById(Resource.Id.Description);
-            des.Text = prof.Description;
-            des.SetBackgroundResource(Resource.Color.WhiteOp50);
+            //Only the viewed user's row is fetched; a whole-table read gives just its first page
+            try
+            {
+                List<UserProf> a = await Client.GetTable<UserProf>().Where(x => x.Username == userprofile).ToListAsync();
+                prof = a.FirstOrDefault(x => (x.Username == userprofile));
+            }
+            catch
+            {
+                Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+            }
+            //With no profile found the fields stay empty
+            if (prof != null)
+            {
+                TextView name = (TextView)FindViewById(Resource.Id.Name);
+                name.Text = "Hello, my name is " + prof.Firstname;
+                name.Text = name.Text + " " + prof.Lastname;
+                name.SetBackgroundResource(Resource.Color.WhiteOp50);
+                TextView email = (TextView)FindViewById(Resource.Id.Email);
+                email.Text = "You can contact me at " + prof.Email;
+                email.SetBackgroundResource(Resource.Color.WhiteOp50);
+                TextView location = (TextView)FindViewById(Resource.Id.Location);
+                location.Text = "I am from " +prof.County;
+                location.SetBackgroundResource(Resource.Color.WhiteOp50);
+                TextView interest = (TextView)FindViewById(Resource.Id.Interest);
+                interest.Text = "My main Interest is " + prof.Profession;
+                interest.SetBackgroundResource(Resource.Color.WhiteOp50);
+                TextView des = (TextView)FindViewById(Resource.Id.Description);
+                des.Text = prof.Description;
+                des.SetBackgroundResource(Resource.Color.WhiteOp50);
+            }
             homeBTN.Click += HomeProcess;
             eventsBTN.Click += EventProcess;
             connBTN.Click += ConnectionsProcess;
@@ -91,12 +103,24 @@ namespace ProEventsApp
         }
         private async void SetProfilePic()//This gets the profile pic of the user being viewed and places it on the screen
         {
-            List<UserProf> a = await Client.GetTable<UserProf>().ToListAsync();
-            UserProf b = a.FirstOrDefault(x => (x.Username == userprofile));
+            UserProf b;
+            try
+            {
+                List<UserProf> a = await Client.GetTable<UserProf>().Where(x => x.Username == userprofile).ToListAsync();
+                b = a.FirstOrDefault(x => (x.Username == userprofile));
+            }
+            catch
+            {
+                return;
+            }
+            if (b == null || b.Profession == null)//OnCreate reports a failed load; without a profile or a profession there is no picture
+            {
+                return;
+            }
             string profName = b.Profession;
             string pic = GetPic(profName);
             ImageView img = FindViewById<ImageView>(Resource.Id.imageView1);           
-            var pic1 = Assets.Open(pic);
+            using var pic1 = Assets.Open(pic);
             Drawable d = Drawable.CreateFromStream(pic1, null);
             img.SetImageDrawable(d);
 

@@ -43,7 +43,7 @@ namespace ProEventsApp
 		static ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
 
 		/// <summary>
-		/// async void: an exception thrown by any awaited query here is not caught by this method.
+		/// async void: a failed query is caught here and reported with a toast.
 		/// </summary>
 		protected override async void OnCreate(Bundle savedInstanceState)
 		{
@@ -71,26 +71,37 @@ namespace ProEventsApp
 
 			// Called before the first table query made through Client.
 			CurrentPlatform.Init();
-            //Loading items into attending DB table, making it into a list, defining how many rows are in there
-            IMobileServiceTable<AttendingDB> attending = Client.GetTable<AttendingDB>();
-			// Only rows whose event name equals the one stored in preferences; with no stored name
-			// this filters on the empty default.
-			WFEItems = await attending.Where(x => x.AEventName == eventname).ToListAsync();
-			// Profiles are fetched one attendee at a time, so the list appears only after every
-			// query has finished.
-			for (int i = 0; i < WFEItems.Count; i++)
+			try
 			{
-				//setting temp value for attendee list (meaning each item from the list of attendees will be put into this temp variable)
-				var WFEListItem = WFEItems[i].AUsername;
-                //putting in user list
-                IMobileServiceTable<UserProf> user = Client.GetTable<UserProf>();
-				//Looking for the username within the profile table, from the list of attendees
+	            //Loading items into attending DB table, making it into a list, defining how many rows are in there
+				IMobileServiceTable<AttendingDB> attending = Client.GetTable<AttendingDB>();
+				// Only rows whose event name equals the one stored in preferences; with no stored name
+				// this filters on the empty default.
+				WFEItems = await attending.Where(x => x.AEventName == eventname).ToListAsync();
+				// Profiles are fetched one attendee at a time, so the list appears only after every
+				// query has finished.
+				for (int i = 0; i < WFEItems.Count; i++)
+				{
+					//setting temp value for attendee list (meaning each item from the list of attendees will be put into this temp variable)
+					var WFEListItem = WFEItems[i].AUsername;
+	                //putting in user list
+	                IMobileServiceTable<UserProf> user = Client.GetTable<UserProf>();
+					//Looking for the username within the profile table, from the list of attendees
 				
-				list = await user.Where(x => x.Username.Contains(WFEListItem)).ToListAsync();
-				//Putting matches user profiles into a list
-				prof.Add(list[0]);
+					list = await user.Where(x => x.Username == WFEListItem).ToListAsync();
+					//Putting matches user profiles into a list; an attendee without a profile is left out
+					if (list.Count > 0)
+					{
+						prof.Add(list[0]);
+					}
 
-			};
+				};
+			}
+			catch
+			{
+				Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+				return;
+			}
 
 
 
@@ -143,9 +154,8 @@ namespace ProEventsApp
 			IMobileServiceTable<UserProf> userprofile = Client.GetTable<UserProf>();
 			try
 			{
-				// The position indexes WFEItems, relying on the adapter rows being in the same
-				// order as the attendee rows.
-				list = await userprofile.Where(x => x.Username == WFEItems[e.Position].AUsername).ToListAsync();
+				// The position indexes prof, the list the adapter shows.
+				list = await userprofile.Where(x => x.Username == prof[e.Position].Username).ToListAsync();
 
 
 				// An empty result makes list[0] throw, which the catch below turns into a toast.
@@ -188,10 +198,17 @@ namespace ProEventsApp
 									FDescription = followingDes
 								};
                                 //Inserting into "following" table
-								await Client.GetTable<FollowingUser>().InsertAsync(user);
-								// Reached only if the insert does not throw; an insert failure is
-								// not caught here, since the catch below does not cover this
-								// handler.
+								try
+								{
+									await Client.GetTable<FollowingUser>().InsertAsync(user);
+								}
+								catch
+								{
+									Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
+									break;
+								}
+								// Reached only if the insert has succeeded; the catch below does
+								// not cover this handler.
 								Toast.MakeText(this, "Success", ToastLength.Short).Show();
 								break;
 							}
@@ -212,7 +229,7 @@ namespace ProEventsApp
 			}
 			catch
 			{
-				Toast.MakeText(this, "TEST ", ToastLength.Short).Show();
+				Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
 			}
 		}
 

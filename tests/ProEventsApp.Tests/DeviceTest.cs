@@ -63,6 +63,23 @@ namespace ProEventsApp.Tests
             Do("click eventsBTN", "click searchEvents", "select spnSearchEvents " + category, "tap myListView 0", "menu Follow", "click btnLogout");
         }
 
+        /// <summary>Performs the actions while every call to the back end fails, and gives the screen after the last.</summary>
+        protected string WhileBackEndFails(params string[] actions)
+        {
+            var down = store + ".down";
+            File.WriteAllText(down, "503 Service Unavailable");
+            Environment.SetEnvironmentVariable("MOBILE_SERVICE_STORE", down);
+            try
+            {
+                return Do(actions);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MOBILE_SERVICE_STORE", store);
+                File.Delete(down);
+            }
+        }
+
         protected JsonArray Rows(string table)
         {
             return File.Exists(store) ? JsonNode.Parse(File.ReadAllText(store))[table]?.AsArray() ?? new JsonArray() : new JsonArray();

@@ -11,6 +11,7 @@ namespace ProEventsApp.Tests
     {
         static readonly string Date = new DateTime(2027, 3, 5).ToLongDateString();
         static readonly string Time = new DateTime(1, 1, 1, 14, 30, 0).ToShortTimeString();
+        const string Error = "toast: An error has occured, please try again.";
 
         [Fact]
         public void SignUpRefusesMismatchedPasswordsThenSavesTheMember()
@@ -25,6 +26,14 @@ namespace ProEventsApp.Tests
             Assert.Equal("a1", (string)Rows("users").Single()["password"]);
             Assert.Equal((string)Rows("users")[0]["ID"], (string)Rows("UserProf").Single()["userID"]);
             Assert.Equal("ann", (string)Rows("UserProf")[0]["Username"]);
+
+            screen = WhileBackEndFails("back", "click btnSignUp", "type txtUsername bob", "type txtPassword b1", "type txtConfirmPassword b1", "click btnDialogSignup");
+            Assert.StartsWith("== ProEvents ==", screen);
+            Assert.Contains(Error, screen);
+            Assert.Single(Rows("users"));
+            screen = Do("type txtUsername ann", "type txtPassword a1", "click btnSignIn");
+            Assert.StartsWith("== MainProfile ==", screen);
+            Assert.Contains("imageView [image] none", screen);
         }
 
         [Fact]
@@ -44,6 +53,9 @@ namespace ProEventsApp.Tests
             var screen = Do("type txtUsername ann", "type txtPassword wrong", "click btnSignIn");
             Assert.StartsWith("== ProEvents ==", screen);
             Assert.Contains("toast: Incorrect username or password", screen);
+            screen = WhileBackEndFails("type txtPassword ann-pw", "click btnSignIn");
+            Assert.StartsWith("== ProEvents ==", screen);
+            Assert.Contains(Error, screen);
 
             screen = SignIn("ann");
             Assert.StartsWith("== MainProfile ==", screen);
@@ -52,6 +64,7 @@ namespace ProEventsApp.Tests
             Assert.Contains("major: My main Interest is Music", screen);
             Assert.Contains("description: About ann", screen);
             Assert.Contains("imageView [image] shown", screen);
+            Assert.Contains(Error, WhileBackEndFails("click homeBTN"));
         }
 
         [Fact]
@@ -67,15 +80,16 @@ namespace ProEventsApp.Tests
             Assert.Contains("descriptionP:    <error: Cannot be Empty>", screen);
             screen = Do("type descriptionP Singer", "type firstnameP Ann2", "click saveBtnP");
             Assert.Contains("firstnameP: Ann2   <error: Invalid characters in name>", screen);
-            screen = Do("type firstnameP Ann", "type lastnameP Lee-Smith", "click saveBtnP");
-            Assert.Contains("lastnameP: Lee-Smith   <error: Invalid characters in name>", screen);
+            screen = WhileBackEndFails("type firstnameP Zoë Ann", "type lastnameP O'Neill-Lee", "click saveBtnP");
+            Assert.StartsWith("== UpdateProfile ==", screen);
+            Assert.Contains(Error, screen);
             Assert.Equal("ann", (string)Rows("UserProf")[0]["Firstname"]);
 
-            screen = Do("type lastnameP Lee", "select professionSpinnerP Art", "select locationSpinnerP Galway", "click saveBtnP");
+            screen = Do("select professionSpinnerP Art", "select locationSpinnerP Galway", "click saveBtnP");
             Assert.StartsWith("== MainProfile ==", screen);
             Assert.Contains("toast: User ann info Updated!", screen);
             var profile = Rows("UserProf").Single();
-            Assert.Equal(("Ann", "Lee", "Art", "Galway", "Singer"), ((string)profile["Firstname"], (string)profile["Lastname"], (string)profile["Profession"], (string)profile["County"], (string)profile["Description"]));
+            Assert.Equal(("Zoë Ann", "O'Neill-Lee", "Art", "Galway", "Singer"), ((string)profile["Firstname"], (string)profile["Lastname"], (string)profile["Profession"], (string)profile["County"], (string)profile["Description"]));
         }
 
         [Fact]
@@ -93,6 +107,8 @@ namespace ProEventsApp.Tests
         public void CreateEventChecksTheFormThenSavesTheEventAndTheCreatorsAttendance()
         {
             Member("ann", "Music", "Cork");
+            Member("bob", "Art", "Cork");
+            HostEvent("bob", "Jazz Night", "Music", "Cork");
             SignIn("ann");
             var screen = Do("click eventsBTN", "click btnCreate", "click btn_EventSave");
             Assert.Contains("et_eventName:    <error: Cannot be Empty>", screen);
@@ -100,17 +116,22 @@ namespace ProEventsApp.Tests
             Assert.Contains("txt_EventDate:    <error: Cannot be Empty>", screen);
             screen = Do("click btn_EventDate", "date 2027-03-05", "click btn_EventSave");
             Assert.Contains("et_createEventDesc:    <error: Cannot be Empty>", screen);
-            Assert.Empty(Rows("EventsDB"));
+            Assert.Single(Rows("EventsDB"));
 
-            screen = Do("click btn_EventTime", "time 14:30", "select eventLocation Dublin", "type txt_venueLocation 1 Main St",
-                "select eventCategory Music", "type et_createEventDesc Live jazz", "click btn_EventSave");
+            Do("click btn_EventTime", "time 14:30", "select eventLocation Dublin", "type txt_venueLocation 1 Main St",
+                "select eventCategory Music", "type et_createEventDesc Live jazz");
+            screen = WhileBackEndFails("click btn_EventSave");
+            Assert.StartsWith("== CreateEventForm ==", screen);
+            Assert.Contains(Error, screen);
+            Assert.DoesNotContain("Event Created Successfully", screen);
+            screen = Do("click btn_EventSave");
             Assert.StartsWith("== Events ==", screen);
             Assert.Contains("toast: Event Created Successfully", screen);
-            var saved = Rows("EventsDB").Single();
+            var saved = Rows("EventsDB").Single(row => (string)row["CUsername"] == "ann");
             Assert.Equal(("ann", "Jazz Night", "Dublin", "1 Main St", Date, Time, "Music", "Live jazz"),
                 ((string)saved["CUsername"], (string)saved["EventName"], (string)saved["Location"], (string)saved["Address"],
                 (string)saved["Date"], (string)saved["Time"], (string)saved["Category"], (string)saved["Description"]));
-            var attending = Rows("AttendingDB").Single();
+            var attending = Rows("AttendingDB").Single(row => (string)row["AUsername"] == "ann");
             Assert.Equal(((string)saved["ID"], "ann", "ann", "Jazz Night"), ((string)attending["AEventID"], (string)attending["ACreator"], (string)attending["AUsername"], (string)attending["AEventName"]));
         }
 
@@ -122,12 +143,18 @@ namespace ProEventsApp.Tests
             HostEvent("ann", "Jazz Night", "Music", "Dublin");
             HostEvent("ann", "Gallery", "Art", "Cork");
             SignIn("bob");
-            var screen = Do("click eventsBTN", "click searchEvents");
+            var screen = WhileBackEndFails("click eventsBTN", "click searchEvents");
+            Assert.Contains(Error, screen);
+            Assert.Contains("myListView [list] 0 rows", screen);
+            screen = Do("back", "click searchEvents");
             Assert.Contains("myListView [list] 1 rows\n    0: Gallery", screen);
             screen = Do("select spnSearchEvents Music");
             Assert.Contains("myListView [list] 1 rows\n    0: Jazz Night | ann | Dublin", screen);
 
+            Assert.Contains(Error, WhileBackEndFails("tap myListView 0"));
             Assert.Contains("toast: Cancelled", Do("tap myListView 0", "menu Cancel"));
+            Do("tap myListView 0");
+            Assert.Contains(Error, WhileBackEndFails("menu Follow"));
             Assert.Contains("toast: Success", Do("tap myListView 0", "menu Follow"));
             var follow = Rows("AttendingDB").Single(row => (string)row["AUsername"] == "bob");
             Assert.Equal(("bob@example.org", "Jazz Night", "ann"), ((string)follow["AUserEmail"], (string)follow["AEventName"], (string)follow["ACreator"]));
@@ -136,6 +163,11 @@ namespace ProEventsApp.Tests
             screen = Do("tap myListView 0", "menu Details");
             Assert.StartsWith("== EventDetails ==", screen);
             Assert.Contains("EventName: Event Name: Jazz Night", screen);
+
+            // Logged out, back on a screen of the session: the search has no member to follow with.
+            screen = Do("click Logout", "back", "click EventsBTN", "click searchEvents", "tap myListView 0");
+            Assert.Contains(Error, screen);
+            Assert.DoesNotContain("-- menu", screen);
         }
 
         [Fact]
@@ -146,8 +178,10 @@ namespace ProEventsApp.Tests
             HostEvent("ann", "Cork Jam", "Music", "Cork");
             HostEvent("ann", "Dublin Jam", "Music", "Dublin");
             SignIn("bob");
-            var screen = Do("click eventsBTN", "click searchEvents", "click btnWidenEvent");
+            var screen = WhileBackEndFails("click eventsBTN", "click searchEvents", "click btnWidenEvent");
             Assert.StartsWith("== NearbyEvents ==", screen);
+            Assert.Contains(Error, screen);
+            screen = Do("back", "click btnWidenEvent");
             Assert.Contains("myListViewNE [list] 0 rows", screen);
             screen = Do("select spnSearchEvents Music");
             Assert.Contains("myListViewNE [list] 1 rows\n    0: Dublin Jam", screen);
@@ -160,15 +194,25 @@ namespace ProEventsApp.Tests
         [Fact]
         public void EventDetailsListsWhoFollowsAndFollowsAnAttendee()
         {
+            Member("joann", "Science", "Galway");
             Member("ann", "Music", "Dublin");
             Member("bob", "Art", "Cork", "bob@example.org");
             HostEvent("ann", "Jazz Night", "Music", "Dublin");
             FollowEvent("bob", "Music");
             SignIn("bob");
-            var screen = Do("click eventsBTN", "click searchEvents", "select spnSearchEvents Music", "tap myListView 0", "menu Details", "click WhoFollowEvent");
+            Do("click eventsBTN", "click searchEvents", "select spnSearchEvents Music", "tap myListView 0");
+            var screen = WhileBackEndFails("menu Details");
+            Assert.StartsWith("== EventDetails ==", screen);
+            Assert.Contains(Error, screen);
+            screen = WhileBackEndFails("click WhoFollowEvent");
+            Assert.StartsWith("== WhoFollowEvent ==", screen);
+            Assert.Contains(Error, screen);
+            screen = Do("back", "back", "tap myListView 0", "menu Details", "click WhoFollowEvent");
             Assert.StartsWith("== WhoFollowEvent ==", screen);
             Assert.Contains("WFEListView [list] 2 rows\n    0: ann | Music | Dublin | About ann\n    1: bob | Art | Cork", screen);
 
+            Do("tap WFEListView 0");
+            Assert.Contains(Error, WhileBackEndFails("menu follow"));
             Assert.Contains("toast: Success", Do("tap WFEListView 0", "menu follow"));
             var follow = Rows("FollowingUser").Single();
             Assert.Equal(("bob", "ann", "Music"), ((string)follow["Username"], (string)follow["FUsername"], (string)follow["FProfession"]));
@@ -180,7 +224,8 @@ namespace ProEventsApp.Tests
             Member("ann", "Music", "Dublin");
             HostEvent("ann", "Jazz Night", "Music", "Dublin");
             SignIn("ann");
-            var screen = Do("click eventsBTN", "click myEvents");
+            Assert.Contains(Error, WhileBackEndFails("click eventsBTN", "click myEvents"));
+            var screen = Do("back", "click myEvents");
             Assert.Contains("myListViewEP [list] 1 rows\n    0: Jazz Night", screen);
             screen = Do("tap myListViewEP 0", "menu CancelEvent");
             Assert.Contains("toast: Cancelled", screen);
@@ -192,7 +237,11 @@ namespace ProEventsApp.Tests
             screen = Do("click dateBtn", "date 2027-03-05", "click saveBtnE");
             Assert.Contains("eventAddressU:    <error: Cannot be Empty>", screen);
 
-            screen = Do("type eventAddressU 2 High St", "select locationSpinnerU Galway", "click timeBtn", "time 14:30", "type eventDescriptionU Moved", "click saveBtnE");
+            Do("type eventAddressU 2 High St", "select locationSpinnerU Galway", "click timeBtn", "time 14:30", "type eventDescriptionU Moved");
+            screen = WhileBackEndFails("click saveBtnE");
+            Assert.StartsWith("== EventEvent ==", screen);
+            Assert.Contains(Error, screen);
+            screen = Do("click saveBtnE");
             Assert.StartsWith("== MyEvents ==", screen);
             Assert.Contains("toast: Event Updated Successfully", screen);
             Assert.Contains("0: Jazz Night 2 | ann | Galway", screen);
@@ -209,12 +258,17 @@ namespace ProEventsApp.Tests
             Member("bob", "Art", "Dublin");
             Member("cat", "Music", "Dublin");
             SignIn("ann");
-            var screen = Do("click connectionsBTN", "click Search");
+            Assert.Contains(Error, WhileBackEndFails("click connectionsBTN"));
+            var screen = WhileBackEndFails("click Search");
             Assert.StartsWith("== ConnSearch ==", screen);
+            Assert.Contains(Error, screen);
+            screen = Do("back", "click Search");
             Assert.Contains("SearchList [list] 1 rows\n    0: bob", screen);
             screen = Do("select ConnSpinner Music");
             Assert.Contains("SearchList [list] 2 rows\n    0: ann | Music | Cork | About ann\n    1: cat", screen);
             Assert.Contains("toast: Cancelled", Do("tap SearchList 1", "menu cancel"));
+            Do("tap SearchList 1");
+            Assert.Contains(Error, WhileBackEndFails("menu follow"));
             Assert.Empty(Rows("FollowingUser"));
 
             Assert.Contains("toast: Success", Do("tap SearchList 1", "menu follow"));
@@ -236,9 +290,16 @@ namespace ProEventsApp.Tests
             screen = Do("select spinner_itemFilter Music");
             Assert.Contains("nListView [list] 2 rows\n    0: ann | Music | Dublin | About ann\n    1: cat | Music | Dublin", screen);
 
+            Do("tap nListView 1");
+            Assert.Contains(Error, WhileBackEndFails("menu followProfile"));
             Assert.Contains("toast: Success", Do("tap nListView 1", "menu followProfile"));
             var follow = Rows("FollowingUser").Single();
             Assert.Equal(("ann", "cat"), ((string)follow["Username"], (string)follow["FUsername"]));
+
+            // Logged out, back on a screen of the session: there is no member's county to search in.
+            screen = Do("click btnLogout", "back", "click bSearch", "click Nearby");
+            Assert.StartsWith("== NearbyConnections ==", screen);
+            Assert.Contains(Error, screen);
         }
 
         [Fact]
@@ -253,10 +314,15 @@ namespace ProEventsApp.Tests
             Assert.StartsWith("== Connections ==", screen);
             Assert.Contains("listView [list] 2 rows\n    0: bob | bob Smith | Art | Dublin | About bob\n    1: cat | cat Smith", screen);
 
-            screen = Do("tap listView 1", "menu view");
+            Do("tap listView 1");
+            Assert.Contains(Error, WhileBackEndFails("menu view"));
+            screen = Do("back", "tap listView 1", "menu view");
             Assert.StartsWith("== ViewProfile ==", screen);
             Assert.Contains("Name: Hello, my name is cat Smith", screen);
-            Assert.Contains("toast: Success", Do("back", "tap listView 0", "menu unfollow"));
+            Do("back", "tap listView 0");
+            Assert.Contains(Error, WhileBackEndFails("menu unfollow"));
+            Assert.Equal(2, Rows("FollowingUser").Count);
+            Assert.Contains("toast: Success", Do("tap listView 0", "menu unfollow"));
             Assert.Equal("cat", (string)Rows("FollowingUser").Single()["FUsername"]);
         }
 
@@ -274,7 +340,8 @@ namespace ProEventsApp.Tests
             Assert.Contains("Interest: My main Interest is Art", screen);
             Assert.Contains("imageView1 [image] shown", screen);
 
-            screen = Do("click ViewEventFollowingBTN");
+            Assert.Contains(Error, WhileBackEndFails("click ViewEventFollowingBTN"));
+            screen = Do("back", "click ViewEventFollowingBTN");
             Assert.StartsWith("== ViewEventsFollow ==", screen);
             Assert.Contains("listView1 [list] 1 rows\n    0: Jazz Night | ann", screen);
             Assert.StartsWith("== ViewProfile ==", Do("click BackProfileBTN"));
@@ -284,19 +351,23 @@ namespace ProEventsApp.Tests
         [Fact]
         public void MyFollowersViewsAFollowerAndFollowsBack()
         {
+            Member("bobby", "Science", "Galway");
             Member("ann", "Music", "Cork");
             Member("bob", "Art", "Dublin");
             SignIn("bob");
             Do("click connectionsBTN", "click Search", "select ConnSpinner Music", "tap SearchList 0", "menu follow", "click Logout");
             SignIn("ann");
-            var screen = Do("click viewFollowersBTN");
+            Assert.Contains(Error, WhileBackEndFails("click viewFollowersBTN"));
+            var screen = Do("back", "click viewFollowersBTN");
             Assert.StartsWith("== ViewFollowers ==", screen);
             Assert.Contains("listView1 [list] 1 rows\n    0: bob | Art | Dublin", screen);
             screen = Do("tap listView1 0", "menu viewProfileBTN");
             Assert.StartsWith("== ViewProfile ==", screen);
             Assert.Contains("Name: Hello, my name is bob Smith", screen);
 
-            Assert.Contains("toast: Followed", Do("back", "tap listView1 0", "menu FollowBTN"));
+            Do("back", "tap listView1 0");
+            Assert.Contains(Error, WhileBackEndFails("menu FollowBTN"));
+            Assert.Contains("toast: Followed", Do("tap listView1 0", "menu FollowBTN"));
             screen = Do("click ConnectionsBTN");
             Assert.Contains("listView [list] 1 rows\n    0: bob | bob Smith | Art | Dublin | About bob", screen);
         }
@@ -326,6 +397,7 @@ namespace ProEventsApp.Tests
             Assert.Equal("ann", userInfo.GetString("Username", null));
             Assert.StartsWith("== ProEvents ==", Do("click logout"));
             Assert.Null(userInfo.GetString("Username", null));
+            Assert.Contains("toast: Profile not found", Do("back", "click homeBTN"));
         }
     }
 }

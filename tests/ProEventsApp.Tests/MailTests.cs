@@ -49,7 +49,9 @@ namespace ProEventsApp.Tests
                 FollowEvent("cat", "Music");
                 FollowEvent("dan", "Music");
                 SignIn("ann");
-                var screen = Do("click eventsBTN", "click myEvents", "tap myListViewEP 0", "menu SendNotification");
+                Do("click eventsBTN", "click myEvents", "tap myListViewEP 0");
+                Assert.Contains("toast: An error has occured, please try again.", WhileBackEndFails("menu SendNotification"));
+                var screen = Do("tap myListViewEP 0", "menu SendNotification");
                 Assert.Contains("toast: Success", screen);
 
                 var mail = File.ReadAllText(outbox);
