@@ -18,7 +18,7 @@ namespace ProEventsApp
     [Activity(Label = "MainProfile")]
     public class MainProfile : Activity
     {
-        static ISharedPreferences pref = global::Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
+        static ISharedPreferences pref = Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
         ISharedPreferencesEditor edit = pref.Edit();
         /// <summary>
         /// Read once, when the activity is created; later writes to "Username" do not change this

@@ -30,7 +30,7 @@ namespace ProEventsApp
         /// Field initializers run when the activity object is constructed, so the username is read
         /// once here and later changes to UserInfo are not seen by this instance.
         /// </summary>
-        private ISharedPreferencesEditor edit = SearchEvent.pref.Edit();
+        private ISharedPreferencesEditor edit = pref.Edit();
         private string username = pref.GetString("Username", "User");
 
         // On create activity
@@ -98,7 +98,7 @@ namespace ProEventsApp
         public async void EListView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
             // Initialisers for animation
-            PopupMenu PopUpMenu = new PopupMenu(this, ((ViewGroup)eListView).GetChildAt(e.Position - ((AdapterView)eListView).FirstVisiblePosition));
+            PopupMenu PopUpMenu = new PopupMenu(this, eListView.GetChildAt(e.Position - eListView.FirstVisiblePosition));
             // Initialises the Azure Mobile Apps client on the platform before the query below
             // runs.
             CurrentPlatform.Init();

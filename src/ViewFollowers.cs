@@ -62,7 +62,7 @@ namespace ProEventsApp
                 {
                     string fListItem = fItems[i].Username;
 
-                    var d = ViewFollowers.Client.GetTable<UserProf>();
+                    var d = Client.GetTable<UserProf>();
                     List<UserProf> b = await d.Where(x => x.Username == fListItem).ToListAsync();
                     //A follower without a profile is left out; the list shows prof and taps index it
                     if (b.Count > 0)

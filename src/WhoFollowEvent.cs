@@ -150,7 +150,7 @@ namespace ProEventsApp
 		private async void WFEListView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
 		{
 			PopupMenu menu = new PopupMenu(this, e.View);
-			Microsoft.WindowsAzure.MobileServices.CurrentPlatform.Init();
+			CurrentPlatform.Init();
 			IMobileServiceTable<UserProf> userprofile = Client.GetTable<UserProf>();
 			try
 			{
