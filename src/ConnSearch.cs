@@ -32,7 +32,6 @@ namespace ProEventsApp
         protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            ISharedPreferences editor = Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
             SetContentView(Resource.Layout.ConnSearch);
 
             Android.Views.View prof = FindViewById(Resource.Id.Profile);
@@ -67,8 +66,7 @@ namespace ProEventsApp
             {
                 var table = Client.GetTable<UserProf>();
                 sItems = await table.ToListAsync();
-                var table7 = Client.GetTable<UserProf>();
-                sItems = await table7.Where(x => x.Profession == spnCat).ToListAsync();
+                sItems = await table.Where(x => x.Profession == spnCat).ToListAsync();
             }
             catch
             {

@@ -126,29 +126,21 @@ namespace ProEventsApp
         }
         private void AllUsersSearch(object sender, EventArgs e)
         {
-            ISharedPreferences editor = Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = editor.Edit();
             Toast.MakeText(this, "Search for an Event", ToastLength.Short).Show();
             StartActivity(typeof(ConnSearch));
         }
         private void HomeProcess(object sender, EventArgs e)
         {
-            ISharedPreferences editor = Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = editor.Edit();
             Toast.MakeText(this, "Home Page", ToastLength.Short).Show();
             StartActivity(typeof(MainProfile));
         }
         private void EventProcess(object sender, EventArgs e)
         {
-            ISharedPreferences editor = Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = editor.Edit();
             Toast.MakeText(this, "Events(soon)", ToastLength.Short).Show();
             StartActivity(typeof(Events));
         }
         private void ConnectionsProcess(object sender, EventArgs e)
         {
-            ISharedPreferences editor = Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = editor.Edit();
             Toast.MakeText(this, "Your Connections", ToastLength.Short).Show();
             StartActivity(typeof(Connections));
         }

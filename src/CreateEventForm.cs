@@ -71,8 +71,6 @@ namespace ProEventsApp
             var venueAddress = FindViewById<TextView>(Resource.Id.txt_venueLocation);
             var eventDate = FindViewById<TextView>(Resource.Id.txt_EventDate);
 
-            var dateOnClick = FindViewById<Button>(Resource.Id.btn_EventDate);
-            var timeOnClick = FindViewById<Button>(Resource.Id.btn_EventTime);
             var eventTime = FindViewById<TextView>(Resource.Id.txt_EventTime);
 
             var eventType = FindViewById<Spinner>(Resource.Id.eventCategory);
@@ -96,8 +94,7 @@ namespace ProEventsApp
 
             // InsertAsync sets the new row's ID on column, so the row is found again by that ID and
             // not by a name that other events may share.
-            var eventDB = await Client.GetTable<EventsDB>().Where(x => x.ID == column.ID).ToListAsync();
-            List<EventsDB> eventsDB = eventDB;
+            List<EventsDB> eventsDB = await Client.GetTable<EventsDB>().Where(x => x.ID == column.ID).ToListAsync();
 
             // Records the creator as attending. It copies the event's fields, so later changes to
             // the event do not reach this row.
@@ -154,9 +151,7 @@ namespace ProEventsApp
         async void ValidateForm(object sender, EventArgs e)
         {
             EditText eventName = (EditText)FindViewById(Resource.Id.et_eventName);
-            Spinner eventLocation = (Spinner)FindViewById(Resource.Id.eventLocation);
             TextView eventDate = (TextView)FindViewById(Resource.Id.txt_EventDate);
-            Spinner eventCategory = (Spinner)FindViewById(Resource.Id.eventCategory);
             EditText eventDescription = (EditText)FindViewById(Resource.Id.et_createEventDesc);
             bool status = false;
 

@@ -31,8 +31,7 @@ namespace ProEventsApp
             };
             msg.AddTo(new EmailAddress(emailTo, "User"));
 
-            var response = await client.SendEmailAsync(msg);
-            string responseBodyFinal = response.Body.ToString();
+            await client.SendEmailAsync(msg);
         }
 
 

@@ -128,9 +128,8 @@ namespace ProEventsApp
         }
         private string GetPic(string cat)
         {
-            string category = cat;
             // A Profession of "Art" gives "profilePic/Art.png", opened from the app's assets.
-            return "profilePic/" + category + ".png";
+            return "profilePic/" + cat + ".png";
         }
         private void HomeProcess(object sender, EventArgs e)
         {

@@ -49,9 +49,6 @@ namespace ProEventsApp
         {
             base.OnCreate(savedInstanceState);
 
-            // Store created shared preferences
-            ISharedPreferences prefss = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-
             // Set our view from the "main_profile/connections" layouts resource
             SetContentView(Resource.Layout.main_profile);
 

@@ -38,7 +38,6 @@ namespace ProEventsApp
         {
             // Initialisers
             base.OnCreate(savedInstanceState);
-            ISharedPreferences pref = Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
 
             // Layout for the page
             SetContentView(Resource.Layout.Search_Event);
@@ -119,10 +118,9 @@ namespace ProEventsApp
             try
             {
                 var lstSU = await Client.GetTable<UserProf>().Where(x => x.Username == this.username).ToListAsync();
-                var lstSUs = lstSU;
                 // The first user row with this username supplies the email; if none is found, indexing
                 // throws, and the catch below shows a toast instead of the menu.
-                Auseremail = lstSUs[0].Email;
+                Auseremail = lstSU[0].Email;
             }
             catch
             {

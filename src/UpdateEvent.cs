@@ -162,7 +162,6 @@ namespace ProEventsApp
         {
             EditText eventname = (EditText)FindViewById(Resource.Id.eventNameU);
             TextView date = (TextView)FindViewById(Resource.Id.dateU);
-            Spinner locationA = (Spinner)FindViewById(Resource.Id.categorySpinnerU);
             EditText locationB = (EditText)FindViewById(Resource.Id.eventAddressU);
 
             bool flag = false;

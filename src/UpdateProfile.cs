@@ -84,9 +84,6 @@ namespace ProEventsApp
         {
             EditText firstname = (EditText)FindViewById(Resource.Id.firstnameP);
             EditText lastname = (EditText)FindViewById(Resource.Id.lastnameP);
-            EditText email = (EditText)FindViewById(Resource.Id.emailP);
-            Spinner profession = (Spinner)FindViewById(Resource.Id.professionSpinnerP);
-            Spinner county = (Spinner)FindViewById(Resource.Id.locationSpinnerP);
             EditText description = (EditText)FindViewById(Resource.Id.descriptionP);
 
             // Matches any character that is not a letter, a space, a hyphen or an apostrophe, so

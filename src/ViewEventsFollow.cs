@@ -49,8 +49,7 @@ namespace ProEventsApp
            
             try
             {
-                List<AttendingDB> a = await q.Where(x => x.AUsername == userprofile).ToListAsync();
-                table = a;
+                table = await q.Where(x => x.AUsername == userprofile).ToListAsync();
             }
             catch
             {
@@ -58,8 +57,7 @@ namespace ProEventsApp
             }
 
             //The code above gets an events from the database then places them in a set of tables
-            List<AttendingDB> items = table.ToList();
-            ListViewAdapterAtt adapter = new ListViewAdapterAtt(this, items);
+            ListViewAdapterAtt adapter = new ListViewAdapterAtt(this, table);
             aListView.Adapter = adapter;
             
         }
@@ -73,24 +71,18 @@ namespace ProEventsApp
 
         private void HomeProcess(object sender, EventArgs e) //If button clicked and this function is called then a toast will pop up and the Intent to Home page
         {
-            ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = pref.Edit();
             Toast.MakeText(this, "Home Page", ToastLength.Short).Show();
             StartActivity(typeof(MainProfile));
         }
 
         private void EventProcess(object sender, EventArgs e)//If button clicked and this function is called then a toast will pop up and the Intent to Events page
         {
-            ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = pref.Edit();
             Toast.MakeText(this, "Events(soon)", ToastLength.Short).Show();
             StartActivity(typeof(Events));
         }
 
         private void ConnectionsProcess(object sender, EventArgs e)//If button clicked and this function is called then a toast will pop up and the Intent to Connections page
         {
-            ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = pref.Edit();
             Toast.MakeText(this, "Your Connections", ToastLength.Short).Show();
             StartActivity(typeof(Connections));
         }

@@ -49,9 +49,7 @@ namespace ProEventsApp
 
             try
             {
-                var q = Client.GetTable<FollowingUser>();
-                List<FollowingUser> a = await q.Where(x => (x.FUsername == username)).ToListAsync();
-                tableFollow = a;
+                tableFollow = await Client.GetTable<FollowingUser>().Where(x => (x.FUsername == username)).ToListAsync();
 
                 //The code above gets the username off the database and places them in a table (table)
                 //This code displays the current person being followed
@@ -62,8 +60,7 @@ namespace ProEventsApp
                 {
                     string fListItem = fItems[i].Username;
 
-                    var d = Client.GetTable<UserProf>();
-                    List<UserProf> b = await d.Where(x => x.Username == fListItem).ToListAsync();
+                    List<UserProf> b = await Client.GetTable<UserProf>().Where(x => x.Username == fListItem).ToListAsync();
                     //A follower without a profile is left out; the list shows prof and taps index it
                     if (b.Count > 0)
                     {
@@ -144,31 +141,23 @@ namespace ProEventsApp
         }
         private void AllUsersSearch(object sender, EventArgs e)//If button clicked and this function is called then a toast will pop up and the Intent to all users search page
         {
-            ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = pref.Edit();
             Toast.MakeText(this, "Search for an Event", ToastLength.Short).Show();
             StartActivity(typeof(ConnSearch));
         }
         private void HomeProcess(object sender, EventArgs e)
         {
-            ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = pref.Edit();
             Toast.MakeText(this, "Home Page", ToastLength.Short).Show();
             StartActivity(typeof(MainProfile));
         }
 
         private void EventProcess(object sender, EventArgs e)
         {
-            ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = pref.Edit();
             Toast.MakeText(this, "Events(soon)", ToastLength.Short).Show();
             StartActivity(typeof(Events));
         }
 
         private void ConnectionsProcess(object sender, EventArgs e)
         {
-            ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
-            ISharedPreferencesEditor edit = pref.Edit();
             Toast.MakeText(this, "Your Connections", ToastLength.Short).Show();
             StartActivity(typeof(Connections));
         }

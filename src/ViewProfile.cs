@@ -127,8 +127,7 @@ namespace ProEventsApp
         }
         private string GetPic(string cat)//This fucntion just returns the name of the picture just to help with the pic above
         {
-            string catName = cat;          
-            return "profilePic/"+catName+".png";
+            return "profilePic/"+cat+".png";
         }
         private void HomeProcess(object sender, EventArgs e) //If button clicked and this function is called then a toast will pop up and the Intent to Home page
         {

@@ -49,9 +49,6 @@ namespace ProEventsApp
 		{
 			base.OnCreate(savedInstanceState);
 
-			// This local shadows the static pref for the rest of OnCreate; the fields above still
-			// use the static one.
-			ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("UserInfo", FileCreationMode.Private);
 			// Set our view from the layout resource
 			SetContentView(Resource.Layout.WhoFollowEvent);
 
