@@ -67,25 +67,25 @@ namespace ProEventsApp
         /// </summary>
         private async void SignUpComplete(object sender, OnSignUpEventArgs e)
         {
-            if (e.zPassword != e.zConfirmPassword)
+            if (e.Password != e.ConfirmPassword)
             {
                 Toast.MakeText(this, "Passwords do not match", ToastLength.Short).Show();
                 return;
             }
             CurrentPlatform.Init();
             var table = Client.GetTable<users>();
-            users user = new users() { username = e.zUsername, password = e.zPassword };
+            users user = new users() { username = e.Username, password = e.Password };
             UserProf prof;
             try
             {
-                List<users> taken = await table.Where(x => x.username == e.zUsername).ToListAsync();
+                List<users> taken = await table.Where(x => x.username == e.Username).ToListAsync();
                 if (taken.Count > 0)
                 {
                     Toast.MakeText(this, "Username already taken", ToastLength.Short).Show();
                     return;
                 }
                 await table.InsertAsync(user);
-                prof = new UserProf() { userID = user.ID, Username = e.zUsername };
+                prof = new UserProf() { userID = user.ID, Username = e.Username };
                 await Client.GetTable<UserProf>().InsertAsync(prof);
             }
             catch
@@ -93,7 +93,7 @@ namespace ProEventsApp
                 Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
                 return;
             }
-            edit.PutString("Username", e.zUsername);
+            edit.PutString("Username", e.Username);
             edit.PutString("UserID", user.ID);
             edit.PutString("ID", prof.ID);
             edit.Commit();
