@@ -76,7 +76,7 @@ namespace ProEventsApp
             var eventType = FindViewById<Spinner>(Resource.Id.eventCategory);
             var eventDesc = FindViewById<EditText>(Resource.Id.et_createEventDesc);
 
-            var column = new EventsDB()
+            var newEvent = new EventsDB()
             {
                 CUsername = username,
                 EventName = eventName.Text,
@@ -90,15 +90,15 @@ namespace ProEventsApp
 
             // The event must be inserted before the lookup below, because the attendance row needs
             // the event's ID.
-            await Client.GetTable<EventsDB>().InsertAsync(column);
+            await Client.GetTable<EventsDB>().InsertAsync(newEvent);
 
-            // InsertAsync sets the new row's ID on column, so the row is found again by that ID and
+            // InsertAsync sets the new row's ID on newEvent, so the row is found again by that ID and
             // not by a name that other events may share.
-            List<EventsDB> eventsDB = await Client.GetTable<EventsDB>().Where(x => x.ID == column.ID).ToListAsync();
+            List<EventsDB> eventsDB = await Client.GetTable<EventsDB>().Where(x => x.ID == newEvent.ID).ToListAsync();
 
             // Records the creator as attending. It copies the event's fields, so later changes to
             // the event do not reach this row.
-            var column2 = new AttendingDB()
+            var newAttendance = new AttendingDB()
             {
                 ACreator = username,
                 AUsername = username,
@@ -112,7 +112,7 @@ namespace ProEventsApp
                 ADescription = eventDesc.Text
             };
 
-            await Client.GetTable<AttendingDB>().InsertAsync(column2);
+            await Client.GetTable<AttendingDB>().InsertAsync(newAttendance);
 
 
         }

@@ -133,8 +133,8 @@ namespace ProEventsApp
 
             // A new adapter is created for each spinner selection, replacing the previous result
             // list.
-            var ListViewAdapterDisplayUser = new ListViewAdapterDisplayUser(this, nItems);
-            nListView.Adapter = ListViewAdapterDisplayUser;
+            var adapter = new ListViewAdapterDisplayUser(this, nItems);
+            nListView.Adapter = adapter;
 
             // Display the list view on screen
                 

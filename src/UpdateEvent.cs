@@ -73,10 +73,10 @@ namespace ProEventsApp
             EditText eventAddressU = (EditText)FindViewById(Resource.Id.eventAddressU);
             Spinner eventlocationU = (Spinner)FindViewById(Resource.Id.locationSpinnerU);
             TextView dateU = (TextView)FindViewById(Resource.Id.dateU);
-            Button dateU1 = FindViewById<Button>(Resource.Id.dateBtn);
-            dateU1.Click += DateOnClick;
-            Button timeU1 = FindViewById<Button>(Resource.Id.timeBtn);
-            timeU1.Click += TimeOnClick;
+            Button dateBtn = FindViewById<Button>(Resource.Id.dateBtn);
+            dateBtn.Click += DateOnClick;
+            Button timeBtn = FindViewById<Button>(Resource.Id.timeBtn);
+            timeBtn.Click += TimeOnClick;
             TextView timeU = (TextView)FindViewById(Resource.Id.timeU);
             Spinner eventCategoryU = (Spinner)FindViewById(Resource.Id.categorySpinnerU);
             EditText eventDescriptionU = (EditText)FindViewById(Resource.Id.eventDescriptionU);
@@ -112,7 +112,7 @@ namespace ProEventsApp
                 return;
             }
 
-            AttendingDB newEvent1 = new AttendingDB()
+            AttendingDB newAttendance = new AttendingDB()
             {
                 ID = item[0].ID,
                 ACreator = username,
@@ -126,7 +126,7 @@ namespace ProEventsApp
                 ACategory = eventCategoryU.SelectedItem.ToString(),
                 ADescription = eventDescriptionU.Text,
             };
-            await Client.GetTable<AttendingDB>().UpdateAsync(newEvent1);
+            await Client.GetTable<AttendingDB>().UpdateAsync(newAttendance);
         }
 
         private void DateOnClick(object sender, EventArgs e)
@@ -162,7 +162,7 @@ namespace ProEventsApp
         {
             EditText eventname = (EditText)FindViewById(Resource.Id.eventNameU);
             TextView date = (TextView)FindViewById(Resource.Id.dateU);
-            EditText locationB = (EditText)FindViewById(Resource.Id.eventAddressU);
+            EditText address = (EditText)FindViewById(Resource.Id.eventAddressU);
 
             bool flag = false;
 
@@ -178,10 +178,10 @@ namespace ProEventsApp
                 date.Error = "Cannot be Empty";
                 date.RequestFocus();
             }
-            else if (locationB.Text == "")
+            else if (address.Text == "")
             {
-                locationB.Error = "Cannot be Empty";
-                locationB.RequestFocus();
+                address.Error = "Cannot be Empty";
+                address.RequestFocus();
             }
             else
             {

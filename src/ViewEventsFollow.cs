@@ -44,12 +44,12 @@ namespace ProEventsApp
             backBTN.Click += BackProcess;
             //The two lines below are here to help the app connect to the database
             CurrentPlatform.Init();
-            var q = Client.GetTable<AttendingDB>();
+            var attending = Client.GetTable<AttendingDB>();
             //Using LINQ path queries to extract all event usernames under the name of the person being viewed
            
             try
             {
-                table = await q.Where(x => x.AUsername == userprofile).ToListAsync();
+                table = await attending.Where(x => x.AUsername == userprofile).ToListAsync();
             }
             catch
             {

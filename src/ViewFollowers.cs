@@ -33,7 +33,7 @@ namespace ProEventsApp
             fListView = this.FindViewById<ListView>(Resource.Id.listView1);
 
             //Creates buttons for each option and links them with their corresponding code
-            var fineBTN = FindViewById(Resource.Id.AllUserFollowBTN);
+            var findBTN = FindViewById(Resource.Id.AllUserFollowBTN);
             var homeBTN = FindViewById(Resource.Id.HomeBTN);
             var eventsBTN = FindViewById(Resource.Id.EventBTN);
             var connBTN = FindViewById(Resource.Id.ConnectionsBTN);
@@ -42,7 +42,7 @@ namespace ProEventsApp
             eventsBTN.Click += EventProcess;
             connBTN.Click += ConnectionsProcess;
             logout.Click += LogoutProcess;
-            fineBTN.Click += AllUsersSearch;
+            findBTN.Click += AllUsersSearch;
 
             //The two lines below are here to help the app connect to the database
             CurrentPlatform.Init();
@@ -60,11 +60,11 @@ namespace ProEventsApp
                 {
                     string fListItem = fItems[i].Username;
 
-                    List<UserProf> b = await Client.GetTable<UserProf>().Where(x => x.Username == fListItem).ToListAsync();
+                    List<UserProf> profiles = await Client.GetTable<UserProf>().Where(x => x.Username == fListItem).ToListAsync();
                     //A follower without a profile is left out; the list shows prof and taps index it
-                    if (b.Count > 0)
+                    if (profiles.Count > 0)
                     {
-                        prof.Add(b[0]);
+                        prof.Add(profiles[0]);
                     }
                 }
             }

@@ -47,8 +47,8 @@ namespace ProEventsApp
             //Only the viewed user's row is fetched; a whole-table read gives just its first page
             try
             {
-                List<UserProf> a = await Client.GetTable<UserProf>().Where(x => x.Username == userprofile).ToListAsync();
-                prof = a.FirstOrDefault(x => (x.Username == userprofile));
+                List<UserProf> profiles = await Client.GetTable<UserProf>().Where(x => x.Username == userprofile).ToListAsync();
+                prof = profiles.FirstOrDefault(x => (x.Username == userprofile));
             }
             catch
             {
@@ -103,26 +103,26 @@ namespace ProEventsApp
         }
         private async void SetProfilePic()//This gets the profile pic of the user being viewed and places it on the screen
         {
-            UserProf b;
+            UserProf profile;
             try
             {
-                List<UserProf> a = await Client.GetTable<UserProf>().Where(x => x.Username == userprofile).ToListAsync();
-                b = a.FirstOrDefault(x => (x.Username == userprofile));
+                List<UserProf> profiles = await Client.GetTable<UserProf>().Where(x => x.Username == userprofile).ToListAsync();
+                profile = profiles.FirstOrDefault(x => (x.Username == userprofile));
             }
             catch
             {
                 return;
             }
-            if (b == null || b.Profession == null)//OnCreate reports a failed load; without a profile or a profession there is no picture
+            if (profile == null || profile.Profession == null)//OnCreate reports a failed load; without a profile or a profession there is no picture
             {
                 return;
             }
-            string profName = b.Profession;
+            string profName = profile.Profession;
             string pic = GetPic(profName);
             ImageView img = FindViewById<ImageView>(Resource.Id.imageView1);           
-            using var pic1 = Assets.Open(pic);
-            Drawable d = Drawable.CreateFromStream(pic1, null);
-            img.SetImageDrawable(d);
+            using var stream = Assets.Open(pic);
+            Drawable drawable = Drawable.CreateFromStream(stream, null);
+            img.SetImageDrawable(drawable);
 
         }
         private string GetPic(string cat)//This fucntion just returns the name of the picture just to help with the pic above
