@@ -65,7 +65,6 @@ namespace ProEventsApp
             try
             {
                 var table = Client.GetTable<UserProf>();
-                sItems = await table.ToListAsync();
                 sItems = await table.Where(x => x.Profession == spnCat).ToListAsync();
             }
             catch

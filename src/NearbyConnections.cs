@@ -100,12 +100,6 @@ namespace ProEventsApp
             List<UserProf> userList;
             try
             {
-                // Load all users
-                userList = await Client.GetTable<UserProf>().ToListAsync();
-                // This full-table result is overwritten below before anything reads it, so nItems only
-                // ends up holding the county and profession matches.
-                nItems = userList;
-
                 // Get or create the table for the profile details
                 var userTable = Client.GetTable<UserProf>();
 
@@ -123,7 +117,7 @@ namespace ProEventsApp
             }
             catch
             {
-                // The list is emptied, so that no tap reaches the full table loaded above.
+                // The list is emptied, so that no tap reaches the signed-in user's own profile row.
                 Toast.MakeText(this, "An error has occured, please try again.", ToastLength.Short).Show();
                 userList = new List<UserProf>();
             }
